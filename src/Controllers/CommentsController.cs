@@ -1,0 +1,9 @@
+using System.Web;
+using System.Web.Mvc;
+
+namespace TelerikMvcApplication1.Controllers
+{
+    public class CommentsController : Controller
+    {
+    }
+}
