@@ -1,0 +1,47 @@
+// Stand-in for Telerik Extensions for ASP.NET MVC, which NuGet does not serve: the grid's model and
+// its action filter, with only the members that the application calls. An AJAX request whose
+// action returns a view of a GridModel is answered with the grid's JSON, { data, total }.
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web.Mvc;
+
+namespace Telerik.Web.Mvc
+{
+    public class GridModel
+    {
+        public GridModel() { }
+
+        public GridModel(IEnumerable data)
+        {
+            Data = data;
+        }
+
+        public IEnumerable Data { get; set; }
+    }
+
+    public class GridModel<T> : GridModel
+    {
+        public new IEnumerable<T> Data
+        {
+            get { return (IEnumerable<T>)base.Data; }
+            set { base.Data = value; }
+        }
+    }
+
+    public class GridActionAttribute : ActionFilterAttribute
+    {
+        public bool EnableCustomBinding { get; set; }
+
+        public override void OnActionExecuted(ActionExecutedContext filterContext)
+        {
+            ViewResultBase view = filterContext.Result as ViewResultBase;
+            GridModel model = view == null ? null : view.ViewData.Model as GridModel;
+            if (model != null && filterContext.HttpContext.Request.IsAjaxRequest())
+            {
+                object[] data = model.Data.Cast<object>().ToArray();
+                filterContext.Result = new JsonResult { Data = new { data = data, total = data.Length }, JsonRequestBehavior = JsonRequestBehavior.AllowGet };
+            }
+        }
+    }
+}
