@@ -1,0 +1,56 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Reflection;
+using System.Web;
+using System.Web.Mvc;
+using System.Web.Routing;
+using System.Web.SessionState;
+using Oracle.DataAccess.Client;
+using Xunit;
+
+namespace TelerikMvcApplication1.Tests
+{
+    /// <summary>
+    /// Each test starts on a new database made from the application's schema, and in a request
+    /// with a new session, as the web server gives it.
+    /// </summary>
+    [Collection("database")]
+    public abstract class TestDatabase
+    {
+        static readonly FieldInfo ConfigSystem = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+        static readonly object AppConfig = ConfigurationManager.AppSettings == null ? null : ConfigSystem.GetValue(null);
+
+        protected TestDatabase()
+        {
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "core.db");
+            File.Delete(file);
+            Sql(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Schema.sql")));
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(TextWriter.Null));
+            SessionStateUtility.AddHttpSessionStateToContext(HttpContext.Current, new HttpSessionStateContainer(
+                "test", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+            // Mono's System.Web turns the settings to a web site's, which has none here: keep this assembly's.
+            ConfigSystem.SetValue(null, AppConfig);
+        }
+
+        /// <summary>Runs SQL on the database as the application's own connections do.</summary>
+        protected static object Sql(string sql)
+        {
+            OracleConnection connection = new OracleConnection("DATA SOURCE=CORE");
+            OracleCommand command = new OracleCommand(sql, connection);
+            connection.Open();
+            try { return command.ExecuteScalar(); }
+            finally { connection.Close(); }
+        }
+
+        /// <summary>The controller in the current request, as MVC hands it a request.</summary>
+        protected static T Controller<T>(T controller) where T : Controller
+        {
+            controller.ControllerContext = new ControllerContext(new HttpContextWrapper(HttpContext.Current), new RouteData(), controller);
+            return controller;
+        }
+    }
+
+    [CollectionDefinition("database", DisableParallelization = true)]
+    public class DatabaseCollection { }
+}
