@@ -1,5 +1,4 @@
 using System;
-using System.Configuration;
 using System.IO;
 using System.Reflection;
 using System.Web;
@@ -18,8 +17,15 @@ namespace TelerikMvcApplication1.Tests
     [Collection("database")]
     public abstract class TestDatabase
     {
-        static readonly FieldInfo ConfigSystem = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
-        static readonly object AppConfig = ConfigurationManager.AppSettings == null ? null : ConfigSystem.GetValue(null);
+        static TestDatabase()
+        {
+            // Mono's System.Web reads its sections from the Web.config of a hosted application: this folder.
+            AppDomain.CurrentDomain.SetData(".:!MonoAspNetHostedApp!:.", "yes");
+            AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
+            AppDomain.CurrentDomain.SetData(".appVPath", "/");
+            // |DataDirectory| of the connection strings: this folder, as App_Data is the web site's.
+            AppDomain.CurrentDomain.SetData("DataDirectory", AppDomain.CurrentDomain.BaseDirectory);
+        }
 
         protected TestDatabase()
         {
@@ -29,8 +35,6 @@ namespace TelerikMvcApplication1.Tests
             HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(TextWriter.Null));
             SessionStateUtility.AddHttpSessionStateToContext(HttpContext.Current, new HttpSessionStateContainer(
                 "test", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
-            // Mono's System.Web turns the settings to a web site's, which has none here: keep this assembly's.
-            ConfigSystem.SetValue(null, AppConfig);
         }
 
         /// <summary>Runs SQL on the database as the application's own connections do.</summary>
@@ -43,10 +47,11 @@ namespace TelerikMvcApplication1.Tests
             finally { connection.Close(); }
         }
 
-        /// <summary>The controller in the current request, as MVC hands it a request.</summary>
+        /// <summary>The controller initialized for the current request, as MVC hands it a request.</summary>
         protected static T Controller<T>(T controller) where T : Controller
         {
-            controller.ControllerContext = new ControllerContext(new HttpContextWrapper(HttpContext.Current), new RouteData(), controller);
+            typeof(Controller).GetMethod("Initialize", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(controller, new object[] { new RequestContext(new HttpContextWrapper(HttpContext.Current), new RouteData()) });
             return controller;
         }
     }

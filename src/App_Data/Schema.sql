@@ -17,3 +17,11 @@ INSERT INTO SEVERITY VALUES ('CRI', 'Critical'), ('MAJ', 'Major'), ('MIN', 'Mino
 INSERT INTO STATUS VALUES ('WAI', 'Waiting', 1), ('PRO', 'In progress', 2), ('CLO', 'Closed', 3);
 INSERT INTO TYPE VALUES ('IN', 'Installation'), ('SI', 'Signalisation');
 INSERT INTO TYPE_SIG VALUES ('AR', 'AR'), ('TO', 'TO');
+
+-- The users of Mono's SqliteMembershipProvider (sign-in).
+CREATE TABLE Users (pId CHAR(36) PRIMARY KEY, Username VARCHAR(255) NOT NULL, ApplicationName VARCHAR(255) NOT NULL,
+  Email VARCHAR(128), Comment VARCHAR(255), Password VARCHAR(255) NOT NULL, PasswordQuestion VARCHAR(255),
+  PasswordAnswer VARCHAR(255), IsApproved BOOLEAN, LastActivityDate DATETIME, LastLoginDate DATETIME,
+  LastPasswordChangedDate DATETIME, CreationDate DATETIME, IsOnLine BOOLEAN, IsLockedOut BOOLEAN,
+  LastLockedOutDate DATETIME, FailedPasswordAttemptCount INTEGER, FailedPasswordAttemptWindowStart DATETIME,
+  FailedPasswordAnswerAttemptCount INTEGER, FailedPasswordAnswerAttemptWindowStart DATETIME);
