@@ -31,6 +31,69 @@ namespace TelerikMvcApplication1.Tests
             Assert.Equal(new[] { "red", "green", "" }, movements.Select(m => m.COLOR));
         }
 
+        static void Movement(string reference, string severity, string status, string type, string typeSig)
+        {
+            Sql("INSERT INTO MOVEMENT (REFERENCE, TITLE, SEVERITY_CODE, STATUS_CODE, TYPE_CODE, TYPE_CODE_SIG) VALUES ('"
+                + reference + "', 'Title', '" + severity + "', '" + status + "', '" + type + "', '" + typeSig + "')");
+        }
+
+        [Fact]
+        public void EditShowsTheMovementWithItsValuesSelected()
+        {
+            Movement("E-1", "MAJ", "WAI", "SI", "TO");
+
+            ViewResult result = (ViewResult)Controller(new DashController()).Edit("E-1");
+
+            Assert.Equal("E-1", ((MOVEMENT)result.Model).REFERENCE);
+            Assert.Equal("MAJ", ((IEnumerable<SelectListItem>)result.ViewData["severities"]).Single(i => i.Selected).Value);
+            Assert.Equal("SI", ((IEnumerable<SelectListItem>)result.ViewData["types"]).Single(i => i.Selected).Value);
+            Assert.Equal("TO", ((IEnumerable<SelectListItem>)result.ViewData["typeSIG"]).Single(i => i.Selected).Value);
+        }
+
+        [Fact]
+        public void SavingAnEditWritesTheMovementAndReturnsToTheDashboard()
+        {
+            Movement("E-2", "MAJ", "WAI", "SI", "TO");
+            MOVEMENT edited = new MOVEMENT { REFERENCE = "E-2", TITLE = "Edited", SEVERITY_CODE = "CRI", STATUS_CODE = "WAI", TYPE_CODE = "SI", TYPE_CODE_SIG = "AR", REQUEST_DATE = new DateTime(2011, 5, 12) };
+
+            ActionResult result = Controller(new DashController()).Edit(edited);
+
+            Assert.Equal("Index", ((RedirectToRouteResult)result).RouteValues["action"]);
+            Assert.Equal("Edited|CRI|AR|2011-05-12 00:00:00", Sql("SELECT TITLE || '|' || SEVERITY_CODE || '|' || TYPE_CODE_SIG || '|' || REQUEST_DATE FROM MOVEMENT"));
+        }
+
+        [Fact]
+        public void AnInvalidEditShowsTheFormAgainAndSavesNothing()
+        {
+            Movement("E-3", "MAJ", "WAI", "SI", "TO");
+            DashController controller = Controller(new DashController());
+            controller.ModelState.AddModelError("REQUEST_DATE", "The value 'x' is not valid.");
+
+            Assert.IsType<ViewResult>(controller.Edit(new MOVEMENT { REFERENCE = "E-3", TITLE = "Edited" }));
+            Assert.Equal("Title", Sql("SELECT TITLE FROM MOVEMENT"));
+        }
+
+        [Fact]
+        public void DeleteRemovesTheMovementFromTheDatabaseAndTheList()
+        {
+            Movement("E-4", "MAJ", "WAI", "SI", "TO");
+            Movement("E-5", "MAJ", "WAI", "SI", "TO");
+            DashController controller = Controller(new DashController());
+
+            Assert.Equal("Index", ((RedirectToRouteResult)controller.Delete("E-4")).RouteValues["action"]);
+            Assert.Equal("E-5", Sql("SELECT group_concat(REFERENCE) FROM MOVEMENT"));
+            Assert.Equal(new[] { "E-5" }, SessionMovementRepository.All().Select(m => m.REFERENCE));
+        }
+
+        [Fact]
+        public void CreateShowsItsFormAndItsPostReturnsToTheDashboard()
+        {
+            DashController controller = Controller(new DashController());
+
+            Assert.IsType<ViewResult>(controller.Create());
+            Assert.Equal("Index", ((RedirectToRouteResult)controller.Create(new FormCollection())).RouteValues["action"]);
+        }
+
         [Theory]
         [InlineData("Critical", 5, "red")]
         [InlineData("Critical", 4, "orange")]
