@@ -1,6 +1,7 @@
 // Stand-in for Telerik Extensions for ASP.NET MVC, which NuGet does not serve: the grid's model and
 // its action filter, with only the members that the application calls. An AJAX request whose
-// action returns a view of a GridModel is answered with the grid's JSON, { data, total }.
+// action returns a view of a GridModel is answered with the grid's JSON, { data, total }; one whose
+// model did not bind is answered with the messages of its errors, { errors }.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -35,9 +36,18 @@ namespace Telerik.Web.Mvc
 
         public override void OnActionExecuted(ActionExecutedContext filterContext)
         {
+            if (!filterContext.HttpContext.Request.IsAjaxRequest())
+                return;
+            ModelStateDictionary modelState = filterContext.Controller.ViewData.ModelState;
+            if (!modelState.IsValid)
+            {
+                string[] errors = modelState.Values.SelectMany(v => v.Errors).Select(e => e.ErrorMessage).ToArray();
+                filterContext.Result = new JsonResult { Data = new { errors = errors }, JsonRequestBehavior = JsonRequestBehavior.AllowGet };
+                return;
+            }
             ViewResultBase view = filterContext.Result as ViewResultBase;
             GridModel model = view == null ? null : view.ViewData.Model as GridModel;
-            if (model != null && filterContext.HttpContext.Request.IsAjaxRequest())
+            if (model != null)
             {
                 object[] data = model.Data.Cast<object>().ToArray();
                 filterContext.Result = new JsonResult { Data = new { data = data, total = data.Length }, JsonRequestBehavior = JsonRequestBehavior.AllowGet };
