@@ -55,7 +55,7 @@
   </table>
   <form id="comment">
     Date <input name="DATE" /> Comment <textarea name="COMMENT"></textarea>
-    <input type="button" value="Add" onclick="post('InsertComment', this.form, reloadComments)" />
+    <input type="button" value="Add" onclick="addComment(this.form)" />
     <input type="button" value="Save" onclick="post('SaveComment/' + commentID, this.form, reloadComments)" />
   </form>
   <p id="errors" style="color: red"></p>
@@ -115,13 +115,16 @@
         button(row, 'Comments', function () { loadComments(m.REFERENCE); });
       });
     }
-    // _SelectionComments also keeps the movement's id for the next InsertComment.
     function loadComments(id) {
       document.getElementById('movementID').textContent = movementID = id;
       request('GET', '_SelectionComments?movementID=' + encodeURIComponent(id), null, showComments);
     }
     function reloadComments() {
       loadComments(movementID);
+    }
+    // InsertComment takes the movement's id that the _SelectionComments just before it keeps.
+    function addComment(form) {
+      request('GET', '_SelectionComments?movementID=' + encodeURIComponent(movementID), null, function () { post('InsertComment', form, reloadComments); });
     }
     function showComments(data) {
       var body = document.getElementById('comments').tBodies[0];
