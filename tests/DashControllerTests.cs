@@ -51,6 +51,19 @@ namespace TelerikMvcApplication1.Tests
         }
 
         [Fact]
+        public void EditOpensAMovementWithoutSeverityOrSignalisationType()
+        {
+            Sql("INSERT INTO MOVEMENT (REFERENCE, TITLE, TYPE_CODE) VALUES ('INS1', 'Installation', 'IN')");
+
+            ViewResult result = (ViewResult)Controller(new DashController()).Edit("INS1");
+
+            Assert.Equal("INS1", ((MOVEMENT)result.Model).REFERENCE);
+            Assert.DoesNotContain((IEnumerable<SelectListItem>)result.ViewData["severities"], i => i.Selected);
+            Assert.DoesNotContain((IEnumerable<SelectListItem>)result.ViewData["typeSIG"], i => i.Selected);
+            Assert.Equal("IN", ((IEnumerable<SelectListItem>)result.ViewData["types"]).Single(i => i.Selected).Value);
+        }
+
+        [Fact]
         public void SavingAnEditWritesTheMovementAndReturnsToTheDashboard()
         {
             Movement("E-2", "MAJ", "WAI", "SI", "TO");
@@ -69,7 +82,11 @@ namespace TelerikMvcApplication1.Tests
             DashController controller = Controller(new DashController());
             controller.ModelState.AddModelError("REQUEST_DATE", "The value 'x' is not valid.");
 
-            Assert.IsType<ViewResult>(controller.Edit(new MOVEMENT { REFERENCE = "E-3", TITLE = "Edited" }));
+            ViewResult result = (ViewResult)controller.Edit(new MOVEMENT { REFERENCE = "E-3", TITLE = "Edited" });
+
+            Assert.Equal("E-3", ((MOVEMENT)result.Model).REFERENCE);
+            Assert.Equal("MAJ", ((IEnumerable<SelectListItem>)result.ViewData["severities"]).Single(i => i.Selected).Value);
+            Assert.False(result.ViewData.ModelState.IsValid);
             Assert.Equal("Title", Sql("SELECT TITLE FROM MOVEMENT"));
         }
 
@@ -86,12 +103,18 @@ namespace TelerikMvcApplication1.Tests
         }
 
         [Fact]
-        public void CreateShowsItsFormAndItsPostReturnsToTheDashboard()
+        public void CreateStoresTheMovementAndShowsTheFormAgainForAReferenceThatExists()
         {
             DashController controller = Controller(new DashController());
+            FormCollection form = new FormCollection { { "REFERENCE", "C-1" }, { "TITLE", "Created" } };
 
             Assert.IsType<ViewResult>(controller.Create());
-            Assert.Equal("Index", ((RedirectToRouteResult)controller.Create(new FormCollection())).RouteValues["action"]);
+            Assert.Equal("Index", ((RedirectToRouteResult)controller.Create(form)).RouteValues["action"]);
+            Assert.Equal("C-1|Created", Sql("SELECT group_concat(REFERENCE || '|' || TITLE) FROM MOVEMENT"));
+
+            form["TITLE"] = "Again";
+            Assert.IsType<ViewResult>(Controller(new DashController()).Create(form));
+            Assert.Equal("C-1|Created", Sql("SELECT group_concat(REFERENCE || '|' || TITLE) FROM MOVEMENT"));
         }
 
         [Theory]

@@ -50,6 +50,10 @@ namespace TelerikMvcApplication1.Controllers
         [HttpPost]
         public ActionResult Create(FormCollection collection){
             try{
+               MOVEMENT move = new MOVEMENT();
+               UpdateModel(move, collection);
+               _entities.AddToMOVEMENT(move);
+               _entities.SaveChanges();
                return RedirectToAction("Index");
             }catch{
                 return View();
@@ -65,7 +69,7 @@ namespace TelerikMvcApplication1.Controllers
             ViewData["severities"] = _entities.SEVERITY
                                     .Select(c => new SelectListItem
                                                      {
-                                                         Selected = (c.SEVERITY_LABEL == moveToEdit.SEVERITY.SEVERITY_LABEL), 
+                                                         Selected = (c.SEVERITY_CODE == (moveToEdit.SEVERITY_CODE ?? "")), 
                                                          Text = c.SEVERITY_LABEL, 
                                                          Value = c.SEVERITY_CODE
                                                      });
@@ -73,14 +77,14 @@ namespace TelerikMvcApplication1.Controllers
             ViewData["typeSIG"] = _entities.TYPE_SIG
                                    .Select(c => new SelectListItem
                                                     {
-                                                        Selected = (c.TYPE_SIG_LABEL == moveToEdit.TYPE_SIG.TYPE_SIG_LABEL), 
+                                                        Selected = (c.TYPE_SIG_CODE == (moveToEdit.TYPE_CODE_SIG ?? "")), 
                                                         Text = c.TYPE_SIG_LABEL, 
                                                         Value = c.TYPE_SIG_CODE
                                                     });
             ViewData["types"] = _entities.TYPE
                        .Select(c => new SelectListItem
                                         {
-                                            Selected = (c.TYPE_LABEL == moveToEdit.TYPE.TYPE_LABEL), 
+                                            Selected = (c.TYPE_CODE == (moveToEdit.TYPE_CODE ?? "")), 
                                             Text = c.TYPE_LABEL, 
                                             Value = c.TYPE_CODE
                                         });
@@ -95,7 +99,7 @@ namespace TelerikMvcApplication1.Controllers
         public ActionResult Edit(MOVEMENT moveToEdit){
             
            if (!ModelState.IsValid)
-                return View();            
+                return Edit(moveToEdit.REFERENCE);            
             
             try{
                 var originalmove = _entities.MOVEMENT.Where(c => c.REFERENCE == moveToEdit.REFERENCE).FirstOrDefault();
@@ -105,7 +109,7 @@ namespace TelerikMvcApplication1.Controllers
                 return RedirectToAction("Index");
             }
             catch{
-                return View();
+                return Edit(moveToEdit.REFERENCE);
             }           
         }        
        
