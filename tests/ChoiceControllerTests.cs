@@ -22,6 +22,14 @@ namespace TelerikMvcApplication1.Tests
             return controller;
         }
 
+        /// <summary>Runs the action as MVC runs a request: TempData is loaded before it and saved after it.</summary>
+        static object Request(ChoiceController controller, Func<ChoiceController, object> action)
+        {
+            controller.TempData.Load(controller.ControllerContext, controller.TempDataProvider);
+            try { return action(controller); }
+            finally { controller.TempData.Save(controller.ControllerContext, controller.TempDataProvider); }
+        }
+
         static IEnumerable<T> Grid<T>(ActionResult result)
         {
             return ((GridModel)((ViewResult)result).Model).Data.Cast<T>();
@@ -43,19 +51,32 @@ namespace TelerikMvcApplication1.Tests
             ActionResult result = Choice("REFERENCE", "C-1", "TITLE", "First", "SEVERITY_CODE", "Critical", "STATUS_CODE", "Waiting",
                 "TYPE_CODE", "Signalisation", "TYPE_CODE_SIG", "AR", "REQUEST_DATE", "2011-05-12").Insert();
 
-            Assert.Equal("C-1", Grid<Movement>(result).Single().REFERENCE);
-            Assert.Equal("CRI|WAI|SI|AR|2011-05-12 00:00:00",
-                Sql("SELECT SEVERITY_CODE || '|' || STATUS_CODE || '|' || TYPE_CODE || '|' || TYPE_CODE_SIG || '|' || REQUEST_DATE FROM MOVEMENT"));
-            Assert.Equal("C-1", Grid<Movement>(Choice()._SelectionMovements()).Single().REFERENCE);
+            Assert.Equal("AR/C-1", Grid<Movement>(result).Single().REFERENCE);
+            Assert.Equal("AR/C-1|CRI|WAI|SI|AR|2011-05-12 00:00:00",
+                Sql("SELECT REFERENCE || '|' || SEVERITY_CODE || '|' || STATUS_CODE || '|' || TYPE_CODE || '|' || TYPE_CODE_SIG || '|' || REQUEST_DATE FROM MOVEMENT"));
+            Assert.Equal("AR/C-1", Grid<Movement>(Choice()._SelectionMovements()).Single().REFERENCE);
         }
 
         [Fact]
         public void AReferenceThatAlreadyExistsIsRefused()
         {
-            Sql("INSERT INTO MOVEMENT (REFERENCE, TITLE) VALUES ('C-2', 'Kept')");
+            Sql("INSERT INTO MOVEMENT (REFERENCE, TITLE) VALUES ('AR/C-2', 'Kept')");
 
-            Assert.Equal("The reference already exists", SessionMovementRepository.Insert(new Movement { REFERENCE = "C-2", TITLE = "Other" }));
+            Assert.Equal("The reference already exists", SessionMovementRepository.Insert(new Movement { REFERENCE = "C-2", TITLE = "Other", TYPE_CODE_SIG = "AR" }));
             Assert.Equal("Kept", Sql("SELECT group_concat(TITLE) FROM MOVEMENT"));
+        }
+
+        [Fact]
+        public void AFailedInsertLeavesTheNextRequestsInsertWorking()
+        {
+            SessionMovementRepository.All();
+            Sql("INSERT INTO MOVEMENT (REFERENCE) VALUES ('AR/C-10')");
+            Assert.ThrowsAny<Exception>(() => Choice("REFERENCE", "C-10", "TYPE_CODE_SIG", "AR").Insert());
+
+            NewRequest();
+            Choice("REFERENCE", "C-11", "TYPE_CODE_SIG", "AR").Insert();
+
+            Assert.Equal("AR/C-10,AR/C-11", Sql("SELECT group_concat(REFERENCE) FROM MOVEMENT"));
         }
 
         [Fact]
@@ -85,16 +106,18 @@ namespace TelerikMvcApplication1.Tests
         }
 
         [Fact]
-        public void ACommentAddedToTheChosenMovementTakesTheNextId()
+        public void CommentsAddedToTheChosenMovementTakeTheNextNumbersOfTheSequence()
         {
             Sql("INSERT INTO COMMENTS (ID_COMMENT, ID_MOVEMENT, \"COMMENT\") VALUES (40, 'C-6', 'first')");
-            ChoiceController controller = Choice("COMMENT", "second", "DATE", "2011-05-12");
-            Assert.Equal(new[] { "first" }, Grid<Comment>(controller._SelectionComments("C-6")).Select(c => c.COMMENT));
+            Assert.Equal(new[] { "first" }, Grid<Comment>((ActionResult)Request(Choice(), c => c._SelectionComments("C-6"))).Select(c => c.COMMENT));
+            new ImportController().insertComments("10/05/2011", "imported", "C-6");
 
-            controller.InsertComment();
+            Request(Choice("COMMENT", "second", "DATE", "2011-05-12"), c => c.InsertComment());
+            Request(Choice("COMMENT", "third", "DATE", "2011-05-13"), c => c.InsertComment());
+            new ImportController().insertComments("14/05/2011", "imported later", "C-6");
 
-            Assert.Equal("40|C-6|first,41|C-6|second|2011-05-12 00:00:00",
-                Sql("SELECT group_concat(ID_COMMENT || '|' || ID_MOVEMENT || '|' || \"COMMENT\" || coalesce('|' || \"DATE\", '')) FROM COMMENTS"));
+            Assert.Equal("1|imported,2|second,3|third,4|imported later,40|first",
+                Sql("SELECT group_concat(ID_COMMENT || '|' || \"COMMENT\") FROM (SELECT * FROM COMMENTS ORDER BY ID_COMMENT)"));
         }
 
         [Fact]
@@ -117,7 +140,9 @@ namespace TelerikMvcApplication1.Tests
             Choice("COMMENT", "after", "DATE", "2011-05-12").SaveComment(50);
             Assert.Equal("after|2011-05-12 00:00:00", Sql("SELECT \"COMMENT\" || '|' || \"DATE\" FROM COMMENTS WHERE ID_COMMENT = 50"));
 
-            Choice().DeleteComment(50);
+            Request(Choice(), c => c._SelectionComments("C-8"));
+            Request(Choice(), c => c.DeleteComment(50));
+            Assert.Equal(new[] { "other" }, ((IEnumerable<Comment>)((JsonResult)Request(Choice(), c => c.DeleteComment(50))).Data).Select(c => c.COMMENT));
             Assert.Equal("51", Sql("SELECT group_concat(ID_COMMENT) FROM COMMENTS"));
         }
     }

@@ -31,6 +31,17 @@ namespace TelerikMvcApplication1.Tests
             Assert.Equal(new[] { "red", "green", "" }, movements.Select(m => m.COLOR));
         }
 
+        [Fact]
+        public void AStatusWithoutLevelListsItsMovementsAtLevelZero()
+        {
+            Sql("UPDATE STATUS SET STATUS_LEVEL = NULL WHERE STATUS_CODE = 'PRO'");
+            Movement("D-4", "MAJ", "PRO", "SI", "TO");
+
+            ViewResult result = (ViewResult)Controller(new DashController()).Index();
+
+            Assert.Equal(0, ((IEnumerable<Movement>)result.ViewData["Movements"]).Single().STATUS_LEVEL);
+        }
+
         static void Movement(string reference, string severity, string status, string type, string typeSig)
         {
             Sql("INSERT INTO MOVEMENT (REFERENCE, TITLE, SEVERITY_CODE, STATUS_CODE, TYPE_CODE, TYPE_CODE_SIG) VALUES ('"

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Security.Principal;
 using System.Web;
 using System.Web.Mvc;
 using TelerikMvcApplication1.Controllers;
@@ -9,7 +11,9 @@ namespace TelerikMvcApplication1.Tests
 {
     public class ImportControllerTests : TestDatabase
     {
-        /// <summary>An uploaded workbook, put where the import reads it: its folder text joined with the file's name.</summary>
+        const string Folder = "D:\\Documents and Settings\\pelvevio\\Bureau\\Stage 2011\\QueryExtenderTest\\QueryExtenderTest\\";
+
+        /// <summary>A workbook of tests/Data, uploaded under the name that the browser gives.</summary>
         class Workbook : HttpPostedFileBase
         {
             readonly string name;
@@ -17,15 +21,20 @@ namespace TelerikMvcApplication1.Tests
             public Workbook(string name)
             {
                 this.name = name;
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", name),
-                    "D:\\Documents and Settings\\pelvevio\\Bureau\\Stage 2011\\QueryExtenderTest\\QueryExtenderTest\\" + name, true);
             }
 
             public override string FileName { get { return name; } }
+
+            public override void SaveAs(string filename)
+            {
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", Path.GetFileName(name)), filename, true);
+            }
         }
 
+        /// <summary>Uploads the workbook, with no copy of it left in the import's folder by an earlier upload.</summary>
         static ActionResult Upload(string name)
         {
+            File.Delete(Folder + Path.GetFileName(name));
             return new ImportController().Upload(new Workbook(name));
         }
 
@@ -65,10 +74,30 @@ namespace TelerikMvcApplication1.Tests
         [Fact]
         public void AnInstallationWorkbookAddsInstallations()
         {
-            Upload("Batch 4 - Installation.xls");
+            Upload("C:/Users/ann/Batch 4 - Installation.xls");
 
             Assert.Equal("INS001|First installation|||IN|||2011-03-01 00:00:00||2011-04-15 00:00:00|;"
                 + "INS002|Second installation|||IN|||2011-03-02 00:00:00|||", Sql(Movements));
+        }
+
+        [Fact]
+        public void ACommentCellOfMoreThanTwentyDatedPartsGivesOneCommentEach()
+        {
+            new ImportController().splitComments(string.Concat(Enumerable.Range(1, 21).Select(day => day.ToString("00") + "/05/2011\npart\n")), "AR001");
+
+            Assert.Equal(21L, Sql("SELECT count(*) FROM COMMENTS"));
+        }
+
+        [Fact]
+        public void ResetAsksForAUser()
+        {
+            Sql("INSERT INTO MOVEMENT (REFERENCE) VALUES ('R-1')");
+            HttpContext.Current.User = new GenericPrincipal(new GenericIdentity(""), new string[0]);
+
+            new ControllerActionInvoker().InvokeAction(Controller(new ImportController()).ControllerContext, "Reset");
+
+            Assert.Equal(401, HttpContext.Current.Response.StatusCode);
+            Assert.Equal(1L, Sql("SELECT count(*) FROM MOVEMENT"));
         }
 
         [Fact]

@@ -32,6 +32,12 @@ namespace TelerikMvcApplication1.Tests
             string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "core.db");
             File.Delete(file);
             Sql(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Schema.sql")));
+            NewRequest();
+        }
+
+        /// <summary>Starts a new request, with a new session.</summary>
+        protected static void NewRequest()
+        {
             HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(TextWriter.Null));
             SessionStateUtility.AddHttpSessionStateToContext(HttpContext.Current, new HttpSessionStateContainer(
                 "test", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));

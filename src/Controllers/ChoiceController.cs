@@ -62,7 +62,7 @@ namespace TelerikMvcApplication1.Controllers
         {
             Movement order = SessionMovementRepository.One(p => p.REFERENCE == id);
 
-            if (TryUpdateModel(order))
+            if (order != null && TryUpdateModel(order))
             {
                 // You can check ModelState.IsValid here.
 
@@ -151,7 +151,7 @@ namespace TelerikMvcApplication1.Controllers
         public JsonResult InsertComment()
         {
             Comment comment = new Comment();
-            comment.ID_MOVEMENT = TempData["movementID"].ToString();
+            comment.ID_MOVEMENT = TempData.Peek("movementID").ToString();
 
             if (TryUpdateModel(comment))
             {
@@ -167,6 +167,10 @@ namespace TelerikMvcApplication1.Controllers
         public JsonResult SaveComment(int id)
         {
             Comment post = SessionCommentRepository.One(p => p.ID_COMMENT == id);
+            if (post == null)
+            {
+                return Json(GetCommentsForMovement((String)TempData.Peek("movementID")), JsonRequestBehavior.AllowGet);
+            }
             post.ID_COMMENT = id;
 
             TryUpdateModel(post);
@@ -187,8 +191,8 @@ namespace TelerikMvcApplication1.Controllers
             {
                 SessionCommentRepository.Delete(post);
             }
-            ViewData["movementID"] = post.ID_MOVEMENT;
-            return Json(GetCommentsForMovement(post.ID_MOVEMENT), JsonRequestBehavior.AllowGet);
+            ViewData["movementID"] = post != null ? post.ID_MOVEMENT : TempData.Peek("movementID");
+            return Json(GetCommentsForMovement((String)ViewData["movementID"]), JsonRequestBehavior.AllowGet);
         }
     }
 }

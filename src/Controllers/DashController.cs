@@ -65,6 +65,8 @@ namespace TelerikMvcApplication1.Controllers
         public ActionResult Edit(string id){
             
             MOVEMENT moveToEdit = _entities.MOVEMENT.Where(c => c.REFERENCE == id).FirstOrDefault();
+            if (moveToEdit == null)
+                return HttpNotFound();
             
             ViewData["severities"] = _entities.SEVERITY
                                     .Select(c => new SelectListItem
@@ -108,10 +110,18 @@ namespace TelerikMvcApplication1.Controllers
                 _entities.SaveChanges();
                 return RedirectToAction("Index");
             }
-            catch{
+            catch (Exception e){
+                ModelState.AddModelError("", e.Message);
                 return Edit(moveToEdit.REFERENCE);
             }           
         }        
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                _entities.Dispose();
+            base.Dispose(disposing);
+        }
        
         private void PopulateStatus()
         {

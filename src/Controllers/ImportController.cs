@@ -6,20 +6,25 @@ using System.Web;
 using System.Web.Mvc;
 using Oracle.DataAccess.Client;
 using System.Diagnostics;
+using System.Configuration;
 
 namespace TelerikMvcApplication1.Controllers
 {
     public class ImportController : Controller
     {
+        //On stocke le répertoire physique pour le chemin
+        const String folder = "D:\\Documents and Settings\\pelvevio\\Bureau\\Stage 2011\\QueryExtenderTest\\QueryExtenderTest\\";
+
         [Authorize]
         public ActionResult Import()
         {
             return View();
         }
 
+        [Authorize]
         public ActionResult Reset()
         {
-            OracleConnection cxOra = new OracleConnection("DATA SOURCE=CORE;PASSWORD=<password>;PERSIST SECURITY INFO=True;USER ID=CDS");
+            OracleConnection cxOra = new OracleConnection(ConfigurationManager.ConnectionStrings["CDS"].ConnectionString);
             OracleCommand commOra = new OracleCommand("DELETE FROM MOVEMENT", cxOra);
             commOra.CommandType = System.Data.CommandType.Text;
             cxOra.Open();
@@ -29,13 +34,14 @@ namespace TelerikMvcApplication1.Controllers
             return RedirectToAction("CDSChoice", "Choice");
         }
 
-        [AcceptVerbs(HttpVerbs.Post)]
+        [AcceptVerbs(HttpVerbs.Post), Authorize]
         public ActionResult Upload(HttpPostedFileBase attachments)
         {
             String pathFile = ""; 
             if (attachments != null)
             {
-                pathFile = attachments.FileName;
+                pathFile = System.IO.Path.GetFileName(attachments.FileName);
+                attachments.SaveAs(folder + pathFile);
             }
             DateTime t0 = DateTime.Now;
             if (pathFile.Contains("Installation"))
@@ -56,10 +62,9 @@ namespace TelerikMvcApplication1.Controllers
         public void fillInstall(string excelSheet, string name)
         {
             int compteur = 0 ;
-            //On stocke le répertoire physique pour le chemin
-            String rep = "D:\\Documents and Settings\\pelvevio\\Bureau\\Stage 2011\\QueryExtenderTest\\QueryExtenderTest\\";
+            String rep = folder;
             //On créer une connexion
-            OracleConnection cxOra = new OracleConnection("DATA SOURCE=CORE;PASSWORD=<password>;PERSIST SECURITY INFO=True;USER ID=CDS");
+            OracleConnection cxOra = new OracleConnection(ConfigurationManager.ConnectionStrings["CDS"].ConnectionString);
             //On créer un dataadapter
             OracleDataAdapter daOra = new OracleDataAdapter("select SEVERITY_CODE,STATUS_CODE,TYPE_CODE_SIG,TYPE_CODE,REQUEST_DATE,PROCESSING_DATE,DELIVERY_DATE,CLOSING_DATE,IN_CHARGE,TITLE,REFERENCE from MOVEMENT", cxOra);
             OracleCommandBuilder cbOra = new OracleCommandBuilder(daOra);
@@ -111,10 +116,9 @@ namespace TelerikMvcApplication1.Controllers
         {
             int compteur = 0;
             
-            //On stocke le répertoire physique pour le chemin
-            String rep = "D:\\Documents and Settings\\pelvevio\\Bureau\\Stage 2011\\QueryExtenderTest\\QueryExtenderTest\\";
+            String rep = folder;
             //On créer une connexion
-            OracleConnection cxOra = new OracleConnection("DATA SOURCE=CORE;PASSWORD=<password>;PERSIST SECURITY INFO=True;USER ID=CDS");
+            OracleConnection cxOra = new OracleConnection(ConfigurationManager.ConnectionStrings["CDS"].ConnectionString);
             //On créer un dataadapter
             OracleDataAdapter daOra = new OracleDataAdapter("select SEVERITY_CODE,STATUS_CODE,TYPE_CODE_SIG,TYPE_CODE,REQUEST_DATE,PROCESSING_DATE,DELIVERY_DATE,CLOSING_DATE,IN_CHARGE,TITLE,REFERENCE from MOVEMENT", cxOra);
 
@@ -182,7 +186,7 @@ namespace TelerikMvcApplication1.Controllers
         private void deleteComments(String id)
         {
             String del ="DELETE FROM COMMENTS WHERE ID_MOVEMENT = :id";
-            OracleConnection cxOra = new OracleConnection("DATA SOURCE=CORE;PASSWORD=<password>;PERSIST SECURITY INFO=True;USER ID=CDS");
+            OracleConnection cxOra = new OracleConnection(ConfigurationManager.ConnectionStrings["CDS"].ConnectionString);
             OracleCommand commOra = new OracleCommand(del, cxOra);
             commOra.CommandType = System.Data.CommandType.Text;
             commOra.BindByName = true;
@@ -194,7 +198,7 @@ namespace TelerikMvcApplication1.Controllers
 
         public String convertLabelCode(String table, String val)
         {
-            OracleConnection cxOra = new OracleConnection("DATA SOURCE=CORE;PASSWORD=<password>;PERSIST SECURITY INFO=True;USER ID=CDS");
+            OracleConnection cxOra = new OracleConnection(ConfigurationManager.ConnectionStrings["CDS"].ConnectionString);
             //Pour ouvrir la connexion avec la base de données Oracle
             cxOra.Open();
             //Pour construire la requête sql de conversion
@@ -218,7 +222,7 @@ namespace TelerikMvcApplication1.Controllers
 
         public DataSet GetfichierFeuilleFichierExcel(string strCheminFichier, string strNomFeuilleExcel)
         {
-            string strProviderConnexion = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + strCheminFichier + ";Extended Properties=" + '"' + @"Excel 8.0;HDR=Yes;" + '"' + ";";
+            string strProviderConnexion = "Provider=Microsoft.Jet.OLEDB.4.0;" + new System.Data.Common.DbConnectionStringBuilder { { "Data Source", strCheminFichier } }.ConnectionString + ";Extended Properties=" + '"' + @"Excel 8.0;HDR=Yes;" + '"' + ";";
             DataTable dtbleFichierExcel = null;
             System.Data.OleDb.OleDbConnection cnxFichierExcel = new System.Data.OleDb.OleDbConnection(strProviderConnexion);
             System.Data.OleDb.OleDbCommand commandFichierExcel = null;
@@ -251,7 +255,7 @@ namespace TelerikMvcApplication1.Controllers
         public void insertComments(string commDate, string comm, string idMove)
         {
             String add = "INSERT INTO COMMENTS (ID_COMMENT, ID_MOVEMENT, \"COMMENT\", \"DATE\") VALUES (COMMENT_SEQ.NEXTVAL,:idMove,:comm,:commDate)";
-            OracleConnection cxOra = new OracleConnection("DATA SOURCE=CORE;PASSWORD=<password>;PERSIST SECURITY INFO=True;USER ID=CDS");
+            OracleConnection cxOra = new OracleConnection(ConfigurationManager.ConnectionStrings["CDS"].ConnectionString);
             OracleCommand commOra = new OracleCommand(add, cxOra);
             commOra.CommandType = System.Data.CommandType.Text;
             commOra.BindByName = true;
@@ -265,13 +269,15 @@ namespace TelerikMvcApplication1.Controllers
 
         public void splitComments(String comm, String idMove)
         {
-            String[] row = new String[20];
-            int[] index = new int[20];
+            String[] row;
+            int[] index;
             MatchCollection matches;
             Regex regex = new Regex(@"([0-9]{2}/[0-9]{2}/[0-9]{4})" + "\n");
             matches = regex.Matches(comm);
             if (matches.Count != 0)
             {
+                row = new String[matches.Count];
+                index = new int[matches.Count];
                 for (int j = 0; j <= matches.Count; j++)
                 {
                     if (j == matches.Count)

@@ -9,7 +9,10 @@ namespace TelerikMvcApplication1.Models
 {
     public static class SessionCommentRepository
     {
-        static Entities context = new Entities();
+        /// <summary>
+        /// Each request has its own context for its inserts, updates and deletes.
+        /// </summary>
+        static Entities context { get { return (Entities)(HttpContext.Current.Items["CommentContext"] ?? (HttpContext.Current.Items["CommentContext"] = new Entities())); } }
         
         public static IList<Comment> All()
         {
@@ -47,7 +50,7 @@ namespace TelerikMvcApplication1.Models
                 target.DATE = comm.DATE;
             }
 
-            COMMENTS commentsDB = context.COMMENTS.First(a => a.ID_COMMENT == target.ID_COMMENT);
+            COMMENTS commentsDB = context.COMMENTS.First(a => a.ID_COMMENT == comm.ID_COMMENT);
             commentsDB.ID_MOVEMENT = comm.ID_MOVEMENT;
                     commentsDB.DATE = comm.DATE;
                     commentsDB.COMMENT = comm.COMMENT;
@@ -58,8 +61,8 @@ namespace TelerikMvcApplication1.Models
 
         internal static void Insert(Comment comm)
         {
-            if (All().Count == 0) { comm.ID_COMMENT = 1; }
-            else comm.ID_COMMENT = All().OrderByDescending(p => p.ID_COMMENT).First().ID_COMMENT + 1;
+            // The number comes from the database's sequence, as the import's comments take theirs.
+            comm.ID_COMMENT = context.ExecuteStoreQuery<decimal>("SELECT COMMENT_SEQ.NEXTVAL FROM DUAL").First();
             All().Insert(0, comm);
 
             COMMENTS commentsDB = new COMMENTS { 
@@ -80,7 +83,7 @@ namespace TelerikMvcApplication1.Models
             {
                 All().Remove(target);
             }
-            COMMENTS commentsDB = context.COMMENTS.First(a => a.ID_COMMENT == target.ID_COMMENT);
+            COMMENTS commentsDB = context.COMMENTS.First(a => a.ID_COMMENT == comm.ID_COMMENT);
             commentsDB.ID_MOVEMENT=comm.ID_MOVEMENT;
             context.DeleteObject(commentsDB);
             context.SaveChanges();

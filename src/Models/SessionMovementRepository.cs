@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System;
 using System.Web;
+using System.Configuration;
 using Oracle.DataAccess.Types;
 using Oracle.DataAccess.Client;
 using TelerikMvcApplication1.Controllers;
@@ -11,9 +12,9 @@ namespace TelerikMvcApplication1.Models
     public static class SessionMovementRepository
     {       
         /// <summary>
-        /// One shared context serves every request that inserts, updates or deletes.
+        /// Each request has its own context for its inserts, updates and deletes.
         /// </summary>
-        private static Entities context = new Entities();
+        private static Entities context { get { return (Entities)(HttpContext.Current.Items["MovementContext"] ?? (HttpContext.Current.Items["MovementContext"] = new Entities())); } }
         
         public static IList<Movement> All()
         {
@@ -44,7 +45,7 @@ namespace TelerikMvcApplication1.Models
                         m.TYPE_CODE=mv.TYPE.TYPE_LABEL;
                     m.REFERENCE = mv.REFERENCE;
                     if(mv.STATUS!=null)
-                        m.STATUS_LEVEL = (int)mv.STATUS.STATUS_LEVEL;
+                        m.STATUS_LEVEL = (int)mv.STATUS.STATUS_LEVEL.GetValueOrDefault();
                     if (mv.TYPE_SIG != null)
                         m.TYPE_CODE_SIG = mv.TYPE_SIG.TYPE_SIG_LABEL;
                     // The colour is computed after the status and other labels are filled, since
@@ -67,12 +68,11 @@ namespace TelerikMvcApplication1.Models
         public static string Insert(Movement move)
         {
             Movement tmp = new Movement();
+            move.REFERENCE = move.REFERENCE.Insert(0, convertLabelCode("TYPE_SIG", move.TYPE_CODE_SIG) + "/");
             // References are compared only against the current session list, not the database.
             tmp = All().Where(s => s.REFERENCE == move.REFERENCE).FirstOrDefault();
             if (tmp == null)
             {
-                move.REFERENCE.Insert(0, convertLabelCode("TYPE_SIG", move.TYPE_CODE_SIG) + "/");
-
                 //insert in web cache
                 All().Insert(0, move);
 
@@ -169,7 +169,7 @@ namespace TelerikMvcApplication1.Models
         /// </summary>
         public static string convertLabelCode(string table, string val)
         {
-            OracleConnection con = new OracleConnection("DATA SOURCE=CORE;PASSWORD=<password>;PERSIST SECURITY INFO=True;USER ID=FENVAVEL");
+            OracleConnection con = new OracleConnection(ConfigurationManager.ConnectionStrings["FENVAVEL"].ConnectionString);
             con.Open();
             // The table name also prefixes the column names, so "STATUS" reads STATUS_CODE from
             // STATUS where STATUS_LABEL matches.
