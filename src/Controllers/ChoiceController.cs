@@ -47,13 +47,13 @@ namespace TelerikMvcApplication1.Controllers
         [AcceptVerbs(HttpVerbs.Post), GridAction]
         public ActionResult Insert()
         {
-            Movement orde = new Movement();
+            Movement order = new Movement();
 
-            if (TryUpdateModel(orde))
+            if (TryUpdateModel(order))
             {
                 // You can check ModelState.IsValid here.
 
-                SessionMovementRepository.Insert(orde);
+                SessionMovementRepository.Insert(order);
             }
             return View(new GridModel(SessionMovementRepository.All()));
         }

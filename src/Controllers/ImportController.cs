@@ -208,12 +208,12 @@ namespace TelerikMvcApplication1.Controllers
             requeteOra.BindByName = true;
             requeteOra.Parameters.Add(new OracleParameter("val", val));
             //On récupère les résultats de la requête
-            OracleDataReader commando = requeteOra.ExecuteReader();
+            OracleDataReader reader = requeteOra.ExecuteReader();
             String code = "";
 
-            while (commando.Read())
+            while (reader.Read())
             {
-                code = (String) commando[table + "_CODE"];
+                code = (String) reader[table + "_CODE"];
             }
             //On ferme la connexion  
             cxOra.Close(); 
