@@ -69,9 +69,7 @@ namespace TelerikMvcApplication1.Controllers
             OracleDataAdapter daOra = new OracleDataAdapter("select SEVERITY_CODE,STATUS_CODE,TYPE_CODE_SIG,TYPE_CODE,REQUEST_DATE,PROCESSING_DATE,DELIVERY_DATE,CLOSING_DATE,IN_CHARGE,TITLE,REFERENCE from MOVEMENT", cxOra);
             OracleCommandBuilder cbOra = new OracleCommandBuilder(daOra);
             //On créer un dataset
-            DataSet dsOra = new DataSet();
-
-            dsOra = GetfichierFeuilleFichierExcel(rep+name, excelSheet);
+            DataSet dsOra = GetfichierFeuilleFichierExcel(rep+name, excelSheet);
             //On rempli le datadapter
             daOra.MissingSchemaAction = MissingSchemaAction.AddWithKey;
             daOra.Fill(dsOra, "MOVEMENT");
@@ -124,9 +122,7 @@ namespace TelerikMvcApplication1.Controllers
 
             OracleCommandBuilder cbOra = new OracleCommandBuilder(daOra);
             //On créer un dataset
-            DataSet dsOra = new DataSet();
-
-            dsOra = GetfichierFeuilleFichierExcel(rep + name, excelSheet);
+            DataSet dsOra = GetfichierFeuilleFichierExcel(rep + name, excelSheet);
             //On rempli le datadapter
             daOra.MissingSchemaAction = MissingSchemaAction.AddWithKey;
             daOra.Fill(dsOra, "MOVEMENT");

@@ -67,10 +67,9 @@ namespace TelerikMvcApplication1.Models
 
         public static string Insert(Movement move)
         {
-            Movement tmp = new Movement();
             move.REFERENCE = move.REFERENCE.Insert(0, convertLabelCode("TYPE_SIG", move.TYPE_CODE_SIG) + "/");
             // References are compared only against the current session list, not the database.
-            tmp = All().Where(s => s.REFERENCE == move.REFERENCE).FirstOrDefault();
+            Movement tmp = All().Where(s => s.REFERENCE == move.REFERENCE).FirstOrDefault();
             if (tmp == null)
             {
                 //insert in web cache
