@@ -45,7 +45,7 @@
     Request date <input name="REQUEST_DATE" /> Processing date <input name="PROCESSING_DATE" />
     Delivery date <input name="DELIVERY_DATE" /> Closing date <input name="CLOSING_DATE" /> (yyyy-mm-dd)<br />
     <input type="button" value="Add" onclick="post('Insert', this.form, showMovements)" />
-    <input type="button" value="Save" onclick="post('Save/' + encodeURIComponent(this.form.REFERENCE.value), this.form, showMovements)" />
+    <input type="button" value="Save" onclick="post('Save?id=' + encodeURIComponent(this.form.REFERENCE.value), this.form, showMovements)" />
   </form>
 
   <h2>Comments of <span id="movementID"></span></h2>
@@ -111,7 +111,7 @@
         [m.REFERENCE, m.TITLE, m.SEVERITY_CODE, m.STATUS_CODE, m.TYPE_CODE, m.TYPE_CODE_SIG, m.IN_CHARGE,
          date(m.REQUEST_DATE), date(m.PROCESSING_DATE), date(m.DELIVERY_DATE), date(m.CLOSING_DATE), ''].forEach(function (t) { cell(row, t); });
         button(row, 'Edit', function () { fill(document.getElementById('movement'), m); });
-        button(row, 'Delete', function () { request('POST', 'Delete/' + encodeURIComponent(m.REFERENCE), '', showMovements); });
+        button(row, 'Delete', function () { request('POST', 'Delete?id=' + encodeURIComponent(m.REFERENCE), '', showMovements); });
         button(row, 'Comments', function () { loadComments(m.REFERENCE); });
       });
     }

@@ -15,8 +15,8 @@
       <td><%: m.TYPE_CODE %></td><td><%: m.TYPE_CODE_SIG %></td><td><%: m.IN_CHARGE %></td>
       <td><%: String.Format("{0:d}", m.REQUEST_DATE) %></td><td><%: String.Format("{0:d}", m.PROCESSING_DATE) %></td>
       <td><%: String.Format("{0:d}", m.DELIVERY_DATE) %></td><td><%: String.Format("{0:d}", m.CLOSING_DATE) %></td>
-      <td><%: Html.ActionLink("Edit", "Edit", new { id = m.REFERENCE }) %>
-        <% using (Html.BeginForm("Delete", "Dash", new { id = m.REFERENCE })) { %><input type="submit" value="Delete" /><% } %></td>
+      <td><a href="<%: Url.Action("Edit") %>?id=<%: Url.Encode(m.REFERENCE) %>">Edit</a>
+        <% using (Html.BeginForm("Delete", "Dash")) { %><input type="hidden" name="id" value="<%: m.REFERENCE %>" /><input type="submit" value="Delete" /><% } %></td>
     </tr>
     <% } %>
   </table>
