@@ -24,12 +24,14 @@ namespace TelerikMvcApplication1.Controllers
         [Authorize]
         public ActionResult Reset()
         {
-            OracleConnection cxOra = new OracleConnection(ConfigurationManager.ConnectionStrings["CDS"].ConnectionString);
-            OracleCommand commOra = new OracleCommand("DELETE FROM MOVEMENT", cxOra);
-            commOra.CommandType = System.Data.CommandType.Text;
-            cxOra.Open();
-            commOra.ExecuteNonQuery();
-            cxOra.Close();
+            using (OracleConnection cxOra = new OracleConnection(ConfigurationManager.ConnectionStrings["CDS"].ConnectionString))
+            {
+                OracleCommand commOra = new OracleCommand("DELETE FROM MOVEMENT", cxOra);
+                commOra.CommandType = System.Data.CommandType.Text;
+                cxOra.Open();
+                commOra.ExecuteNonQuery();
+                cxOra.Close();
+            }
 
             return RedirectToAction("CDSChoice", "Choice");
         }
@@ -182,38 +184,43 @@ namespace TelerikMvcApplication1.Controllers
         private void deleteComments(String id)
         {
             String del ="DELETE FROM COMMENTS WHERE ID_MOVEMENT = :id";
-            OracleConnection cxOra = new OracleConnection(ConfigurationManager.ConnectionStrings["CDS"].ConnectionString);
-            OracleCommand commOra = new OracleCommand(del, cxOra);
-            commOra.CommandType = System.Data.CommandType.Text;
-            commOra.BindByName = true;
-            commOra.Parameters.Add(new OracleParameter("id", id));
-            cxOra.Open();
-            commOra.ExecuteNonQuery();
-            cxOra.Close();
+            using (OracleConnection cxOra = new OracleConnection(ConfigurationManager.ConnectionStrings["CDS"].ConnectionString))
+            {
+                OracleCommand commOra = new OracleCommand(del, cxOra);
+                commOra.CommandType = System.Data.CommandType.Text;
+                commOra.BindByName = true;
+                commOra.Parameters.Add(new OracleParameter("id", id));
+                cxOra.Open();
+                commOra.ExecuteNonQuery();
+                cxOra.Close();
+            }
         }
 
         public String convertLabelCode(String table, String val)
         {
-            OracleConnection cxOra = new OracleConnection(ConfigurationManager.ConnectionStrings["CDS"].ConnectionString);
-            //Pour ouvrir la connexion avec la base de données Oracle
-            cxOra.Open();
-            //Pour construire la requête sql de conversion
-            String commande = "select " + table + "_CODE from " + table + " where " + table + "_LABEL like :val";
-            OracleCommand requeteOra = new OracleCommand(commande, cxOra);
-            requeteOra.CommandType = System.Data.CommandType.Text;
-            requeteOra.BindByName = true;
-            requeteOra.Parameters.Add(new OracleParameter("val", val));
-            //On récupère les résultats de la requête
-            OracleDataReader reader = requeteOra.ExecuteReader();
-            String code = "";
-
-            while (reader.Read())
+            using (OracleConnection cxOra = new OracleConnection(ConfigurationManager.ConnectionStrings["CDS"].ConnectionString))
             {
-                code = (String) reader[table + "_CODE"];
+                //Pour ouvrir la connexion avec la base de données Oracle
+                cxOra.Open();
+                //Pour construire la requête sql de conversion
+                String commande = "select " + table + "_CODE from " + table + " where " + table + "_LABEL like :val";
+                OracleCommand requeteOra = new OracleCommand(commande, cxOra);
+                requeteOra.CommandType = System.Data.CommandType.Text;
+                requeteOra.BindByName = true;
+                requeteOra.Parameters.Add(new OracleParameter("val", val));
+                String code = "";
+                //On récupère les résultats de la requête
+                using (OracleDataReader reader = requeteOra.ExecuteReader())
+                {
+                    while (reader.Read())
+                    {
+                        code = (String) reader[table + "_CODE"];
+                    }
+                }
+                //On ferme la connexion  
+                cxOra.Close(); 
+                return code;
             }
-            //On ferme la connexion  
-            cxOra.Close(); 
-            return code;
         }
 
         public DataSet GetfichierFeuilleFichierExcel(string strCheminFichier, string strNomFeuilleExcel)
@@ -234,15 +241,21 @@ namespace TelerikMvcApplication1.Controllers
                     commandFichierExcel = new System.Data.OleDb.OleDbCommand("SELECT * FROM [" + strNomFeuilleExcel + "$]", cnxFichierExcel);
                     dadapterFichierExcel = new System.Data.OleDb.OleDbDataAdapter();
                     dadapterFichierExcel.SelectCommand = commandFichierExcel;
-                    dadapterFichierExcel.Fill(dstblFichierExcel);
+                    try
+                    {
+                        dadapterFichierExcel.Fill(dstblFichierExcel);
 
-                    if (dstblFichierExcel != null && dstblFichierExcel.Tables != null)
-                        dtbleFichierExcel = dstblFichierExcel.Tables[0];
-                    else
-                        dtbleFichierExcel = null;
-                    cnxFichierExcel.Close();
-                    commandFichierExcel.Dispose();
-                    dadapterFichierExcel.Dispose();
+                        if (dstblFichierExcel != null && dstblFichierExcel.Tables != null)
+                            dtbleFichierExcel = dstblFichierExcel.Tables[0];
+                        else
+                            dtbleFichierExcel = null;
+                    }
+                    finally
+                    {
+                        cnxFichierExcel.Close();
+                        commandFichierExcel.Dispose();
+                        dadapterFichierExcel.Dispose();
+                    }
                 }
             }
             return dstblFichierExcel;
@@ -251,16 +264,18 @@ namespace TelerikMvcApplication1.Controllers
         public void insertComments(string commDate, string comm, string idMove)
         {
             String add = "INSERT INTO COMMENTS (ID_COMMENT, ID_MOVEMENT, \"COMMENT\", \"DATE\") VALUES (COMMENT_SEQ.NEXTVAL,:idMove,:comm,:commDate)";
-            OracleConnection cxOra = new OracleConnection(ConfigurationManager.ConnectionStrings["CDS"].ConnectionString);
-            OracleCommand commOra = new OracleCommand(add, cxOra);
-            commOra.CommandType = System.Data.CommandType.Text;
-            commOra.BindByName = true;
-            commOra.Parameters.Add(new OracleParameter("idMove", idMove));
-            commOra.Parameters.Add(new OracleParameter("comm", comm));
-            commOra.Parameters.Add(new OracleParameter("commDate", commDate));
-            cxOra.Open();
-            commOra.ExecuteNonQuery();
-            cxOra.Close();           
+            using (OracleConnection cxOra = new OracleConnection(ConfigurationManager.ConnectionStrings["CDS"].ConnectionString))
+            {
+                OracleCommand commOra = new OracleCommand(add, cxOra);
+                commOra.CommandType = System.Data.CommandType.Text;
+                commOra.BindByName = true;
+                commOra.Parameters.Add(new OracleParameter("idMove", idMove));
+                commOra.Parameters.Add(new OracleParameter("comm", comm));
+                commOra.Parameters.Add(new OracleParameter("commDate", commDate));
+                cxOra.Open();
+                commOra.ExecuteNonQuery();
+                cxOra.Close();           
+            }
         }
 
         public void splitComments(String comm, String idMove)

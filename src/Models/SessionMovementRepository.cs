@@ -168,29 +168,33 @@ namespace TelerikMvcApplication1.Models
         /// </summary>
         public static string convertLabelCode(string table, string val)
         {
-            OracleConnection con = new OracleConnection(ConfigurationManager.ConnectionStrings["FENVAVEL"].ConnectionString);
-            con.Open();
-            // The table name also prefixes the column names, so "STATUS" reads STATUS_CODE from
-            // STATUS where STATUS_LABEL matches.
-            string query = "select " + table + "_CODE from " + table + " where " + table + "_LABEL like :val";
-            OracleCommand cmd = new OracleCommand(query, con);
-            cmd.CommandType = System.Data.CommandType.Text;
-            // A null label is sent as DBNull, so the LIKE comparison matches no row and an empty
-            // code comes back.
-            cmd.Parameters.Add("val", (object)val ?? DBNull.Value);
-            OracleDataReader reader = cmd.ExecuteReader();
-            string returnString = "";
-
-            while (reader.Read())
+            using (OracleConnection con = new OracleConnection(ConfigurationManager.ConnectionStrings["FENVAVEL"].ConnectionString))
             {
-                // When several labels match, the code from the last row read is kept; with no
-                // match the result is an empty string.
-                returnString = (string)reader[table + "_CODE"];
+                con.Open();
+                // The table name also prefixes the column names, so "STATUS" reads STATUS_CODE from
+                // STATUS where STATUS_LABEL matches.
+                string query = "select " + table + "_CODE from " + table + " where " + table + "_LABEL like :val";
+                OracleCommand cmd = new OracleCommand(query, con);
+                cmd.CommandType = System.Data.CommandType.Text;
+                // A null label is sent as DBNull, so the LIKE comparison matches no row and an empty
+                // code comes back.
+                cmd.Parameters.Add("val", (object)val ?? DBNull.Value);
+                string returnString = "";
+
+                using (OracleDataReader reader = cmd.ExecuteReader())
+                {
+                    while (reader.Read())
+                    {
+                        // When several labels match, the code from the last row read is kept; with no
+                        // match the result is an empty string.
+                        returnString = (string)reader[table + "_CODE"];
+                    }
+                }
+                con.Close();
+
+
+                return returnString;
             }
-            con.Close();
-
-
-            return returnString;
 
         }
 

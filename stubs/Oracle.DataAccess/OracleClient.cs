@@ -44,6 +44,7 @@ namespace Oracle.DataAccess.Client
         public override void ChangeDatabase(string databaseName) { Inner.ChangeDatabase(databaseName); }
         public override void Open() { Inner.Open(); }
         public override void Close() { Inner.Close(); }
+        protected override void Dispose(bool disposing) { if (disposing) Inner.Dispose(); base.Dispose(disposing); }
         protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel) { return Inner.BeginTransaction(isolationLevel); }
         protected override DbCommand CreateDbCommand() { return new OracleCommand(null, this); }
         protected override DbProviderFactory DbProviderFactory { get { return OracleClientFactory.Instance; } }
@@ -147,7 +148,7 @@ namespace Oracle.DataAccess.Client
         }
     }
 
-    public class OracleDataReader
+    public class OracleDataReader : IDisposable
     {
         private readonly DbDataReader inner;
 
@@ -158,6 +159,7 @@ namespace Oracle.DataAccess.Client
 
         public bool Read() { return inner.Read(); }
         public object this[string name] { get { return inner[name]; } }
+        public void Dispose() { inner.Dispose(); }
     }
 
     public class OracleDataAdapter
