@@ -64,14 +64,13 @@ namespace TelerikMvcApplication1.Controllers
         public void fillInstall(string excelSheet, string name)
         {
             int compteur = 0 ;
-            String rep = folder;
             //On créer une connexion
             OracleConnection cxOra = new OracleConnection(ConfigurationManager.ConnectionStrings["CDS"].ConnectionString);
             //On créer un dataadapter
             OracleDataAdapter daOra = new OracleDataAdapter("select SEVERITY_CODE,STATUS_CODE,TYPE_CODE_SIG,TYPE_CODE,REQUEST_DATE,PROCESSING_DATE,DELIVERY_DATE,CLOSING_DATE,IN_CHARGE,TITLE,REFERENCE from MOVEMENT", cxOra);
             OracleCommandBuilder cbOra = new OracleCommandBuilder(daOra);
             //On créer un dataset
-            DataSet dsOra = GetfichierFeuilleFichierExcel(rep+name, excelSheet);
+            DataSet dsOra = GetfichierFeuilleFichierExcel(folder+name, excelSheet);
             //On rempli le datadapter
             daOra.MissingSchemaAction = MissingSchemaAction.AddWithKey;
             daOra.Fill(dsOra, "MOVEMENT");
@@ -116,7 +115,6 @@ namespace TelerikMvcApplication1.Controllers
         {
             int compteur = 0;
             
-            String rep = folder;
             //On créer une connexion
             OracleConnection cxOra = new OracleConnection(ConfigurationManager.ConnectionStrings["CDS"].ConnectionString);
             //On créer un dataadapter
@@ -124,7 +122,7 @@ namespace TelerikMvcApplication1.Controllers
 
             OracleCommandBuilder cbOra = new OracleCommandBuilder(daOra);
             //On créer un dataset
-            DataSet dsOra = GetfichierFeuilleFichierExcel(rep + name, excelSheet);
+            DataSet dsOra = GetfichierFeuilleFichierExcel(folder + name, excelSheet);
             //On rempli le datadapter
             daOra.MissingSchemaAction = MissingSchemaAction.AddWithKey;
             daOra.Fill(dsOra, "MOVEMENT");
